@@ -1,0 +1,17 @@
+  using UnityEngine;
+
+/// <summary>
+/// Turns this object to face the target every frame; target must be assigned.
+/// </summary>
+public class LookAt : MonoBehaviour {
+	public Transform target;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		transform.LookAt (target.position);
+	}
+}
