@@ -105,13 +105,14 @@ public class GoalTrigger : MonoBehaviour
         // Child indices 13 and 0 depend on the truck prefab's child order.
         Player.transform.GetChild(13).gameObject.SetActive(true);
         Player.transform.GetChild(0).gameObject.SetActive(true);
-        
+        gameOver = true;
     }
 
 IEnumerator wait()
       {
             yield return new WaitForSeconds(3f);
             PlayerPrefs.SetString("gameover", "win");
+            GameObject.Find("UIcontroller").GetComponent<UITriger>().flag = true;
 
         }
 }

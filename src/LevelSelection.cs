@@ -42,19 +42,20 @@ public class LevelSelection : MonoBehaviour
     {
         PlayerPrefs.SetFloat("xaxis", 0);
        
-        // GetInt returns 0 for a missing key, so a first run seeds UnlockedLevel with 1 so that
-        // level 1 is always playable.
-        if (PlayerPrefs.GetInt("UnlockedLevel") == 0)
-        {   PlayerPrefs.SetInt("UnlockedLevel", 1);
-            unlockLevelNum = PlayerPrefs.GetInt("UnlockedLevel");
+        // Progress is kept per mode under "<mod>UnlockedLevel", as UITriger writes it. GetInt
+        // returns 0 for a missing key, so a first run of a mode seeds it with 1 so that level 1 is
+        // always playable.
+        if (PlayerPrefs.GetInt(PlayerPrefs.GetInt("mod") + "UnlockedLevel") == 0)
+        {   PlayerPrefs.SetInt(PlayerPrefs.GetInt("mod") + "UnlockedLevel", 1);
+            unlockLevelNum = PlayerPrefs.GetInt(PlayerPrefs.GetInt("mod") + "UnlockedLevel");
         }
         else
         {
-            unlockLevelNum = PlayerPrefs.GetInt("UnlockedLevel");
+            unlockLevelNum = PlayerPrefs.GetInt(PlayerPrefs.GetInt("mod") + "UnlockedLevel");
         }
-        // Plays the child animation for each unlocked level; Levels must hold at least
-        // UnlockedLevel entries or this index goes out of range.
-        for (int i = 0; i < PlayerPrefs.GetInt("UnlockedLevel"); i++)
+        // Plays the child animation for each unlocked level; Levels must hold at least as many
+        // entries as the mode's unlocked levels or this index goes out of range.
+        for (int i = 0; i < PlayerPrefs.GetInt(PlayerPrefs.GetInt("mod") + "UnlockedLevel"); i++)
         {
             Levels[i].transform.GetChild(0).GetComponent<Animation>().Play();
 
@@ -235,10 +236,14 @@ public class LevelSelection : MonoBehaviour
     {
         if (pageNo == 1)
         {
+            page1.SetActive(true);
+            page2.SetActive(false);
         }
 
         if (pageNo == 2)
         {
+            page1.SetActive(false);
+            page2.SetActive(true);
         }
     }
 

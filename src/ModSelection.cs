@@ -143,8 +143,7 @@ public class ModSelection : MonoBehaviour
             PlayerPrefs.SetInt("truckMod", 1);
             unlockDailog.gameObject.SetActive(false);
             mods.GetChild(1).GetChild(0).gameObject.SetActive(false);
-            // This label drops the "$" prefix that Start writes.
-            Earning.text = PlayerPrefs.GetInt("totalEarning").ToString();
+            Earning.text = "$" + PlayerPrefs.GetInt("totalEarning").ToString();
         }
         else if(selectedMod==2)
         {
@@ -152,7 +151,7 @@ public class ModSelection : MonoBehaviour
             PlayerPrefs.SetInt("pickUpMod", 1);
             unlockDailog.gameObject.SetActive(false);
             mods.GetChild(2).GetChild(0).gameObject.SetActive(false);
-            Earning.text = PlayerPrefs.GetInt("totalEarning").ToString();
+            Earning.text = "$" + PlayerPrefs.GetInt("totalEarning").ToString();
         }
         else if(selectedMod==3)
         {
@@ -160,7 +159,7 @@ public class ModSelection : MonoBehaviour
             PlayerPrefs.SetInt("tractorMod", 1);
             unlockDailog.gameObject.SetActive(false);
             mods.GetChild(3).GetChild(0).gameObject.SetActive(false);
-            Earning.text = PlayerPrefs.GetInt("totalEarning").ToString();
+            Earning.text = "$" + PlayerPrefs.GetInt("totalEarning").ToString();
         }
     }
     public void buyNo()

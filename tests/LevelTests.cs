@@ -96,6 +96,35 @@ public class LevelTests
     }
 
     [Fact]
+    public void ParkingWinsAndUnlocksTheNextLevelOfTheMode()
+    {
+        Play.Start("VehicleSelection", ("truckMod", 1), ("totalEarning", 100));
+        Play.Run("call VehicleSelection ModTruck", "wait 2.1", "click 100 300", "wait 2", "move truck 3.8 -1 30.8", "wait 2.1");
+        Assert.True(Play.Shown("Stones") && Play.Shown("pointerGoal"));
+        Assert.False(Play.Shown("truckPart13"));
+        Play.Run("wait 7");
+        Assert.False(Play.Shown("parking"));
+        Assert.True(Play.Shown("truckPart13") && Play.Shown("truckPart0"));
+        Assert.False(Play.Shown("sucsesDailog"));
+        Play.Run("wait 3.1");
+        Assert.True(Play.Shown("sucsesDailog"));
+        Assert.Matches("^1[23] sec$", Play.Text("successTime"));
+        Assert.Equal(600, PlayerPrefs.GetInt("totalEarning"));
+        Assert.Equal(2, PlayerPrefs.GetInt("1UnlockedLevel"));
+
+        Play.Run("call UIcontroller Menu", "wait 2.1", "load LevelSelection", "click 250 300", "wait 2");
+        Assert.Equal("Level2", Application.loadedLevelName);
+
+        foreach (var (level, unlocked) in new[] { (2, 3), (20, 20) })
+        {
+            Play.Start("Level" + level, ("mod", 1), ("Level", level), ("1UnlockedLevel", unlocked));
+            Play.Run("move truck 3.8 -1 30.8", "wait 12.2");
+            Assert.True(Play.Shown("sucsesDailog"));
+            Assert.Equal(unlocked, PlayerPrefs.GetInt("1UnlockedLevel"));
+        }
+    }
+
+    [Fact]
     public void TrafficLoopsItsWaypoints()
     {
         Play.Start("Level1");

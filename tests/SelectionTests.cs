@@ -15,6 +15,7 @@ public class SelectionTests
         Assert.Equal(1, PlayerPrefs.GetInt("truckMod"));
         Assert.False(Play.Shown("unlockDailog"));
         Assert.False(Play.Shown("truckLock"));
+        Assert.Equal("$500", Play.Text("Earning"));
 
         Play.Run("call VehicleSelection ModTruck", "wait 1.9");
         Assert.Equal("VehicleSelection", Application.loadedLevelName);
@@ -70,5 +71,15 @@ public class SelectionTests
         Assert.Equal(-62.2f, Play.Object("levels").transform.localPosition.x);
         Play.Run("wait 2");
         Assert.Equal("VehicleSelection", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void LeftAndRightShowTheirPage()
+    {
+        Play.Start("LevelSelection");
+        Play.Run("click 775 240");
+        Assert.True(Play.Shown("page2") && !Play.Shown("page1"));
+        Play.Run("click 25 240");
+        Assert.True(Play.Shown("page1") && !Play.Shown("page2"));
     }
 }
