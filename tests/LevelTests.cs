@@ -31,10 +31,12 @@ public class LevelTests
         Play.Run("wait 0.04");
         Assert.Equal(0, PlayerPrefs.GetFloat("steer"));
 
-        Play.Run("call UIcontroller Pause", "click 150 80 0.1");
+        Play.Run("call UIcontroller Pause");
+        Input.held.Add(KeyCode.Mouse0);
+        Play.Run("wait 0.04");
         Assert.Equal(0, PlayerPrefs.GetFloat("steer"));
         Play.Run("call UIcontroller Resume");
-        Assert.True(Play.Object("Steering").GetComponent<Rotation>().enabled);
+        Assert.Equal(0.5f, PlayerPrefs.GetFloat("steer"));
     }
 
     [Fact]
