@@ -34,10 +34,13 @@ public static class Host
                 case null:
                     break;
                 case "load":
+                    // The frame that loads the scene, then its first frame.
                     Application.LoadLevel(word[1]);
                     Frames(2);
                     break;
                 case "call":
+                    // An event comes in a frame, once the scripts have started.
+                    Frames(1);
                     Call(Find(word[1]), word[2]);
                     Frames(1);
                     break;
