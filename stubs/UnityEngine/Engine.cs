@@ -279,7 +279,7 @@ namespace UnityEngine
         public static void LoadLevel(string name) => pending = name;
 
         // One frame of the given length: Start, triggers, Update, coroutines and Invoke, LateUpdate,
-        // then a level load that the frame asked for.
+        // the PlayerPrefs file, then a level load that the frame asked for.
         public static void RunFrame(float seconds)
         {
             Time.Advance(seconds);
@@ -297,6 +297,7 @@ namespace UnityEngine
             foreach (var b in Live())
                 b.Send("LateUpdate");
             Input.EndFrame();
+            PlayerPrefs.Save();
             if (pending != null)
                 Load();
         }

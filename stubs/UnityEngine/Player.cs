@@ -13,6 +13,7 @@ namespace UnityEngine
     {
         static string path;
         static Dictionary<string, object> values;
+        static bool changed;
 
         static Dictionary<string, object> Values
         {
@@ -37,6 +38,15 @@ namespace UnityEngine
         static void Set(string key, object value)
         {
             Values[key] = value;
+            changed = true;
+        }
+
+        // Writes the file at the end of a frame that changed a key.
+        internal static void Save()
+        {
+            if (!changed)
+                return;
+            changed = false;
             File.WriteAllLines(path, values.Select(p =>
                 (p.Value is int ? "int" : p.Value is float ? "float" : "string") + "\t" + p.Key + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
         }
