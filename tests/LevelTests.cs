@@ -110,6 +110,7 @@ public class LevelTests
         Assert.False(Play.Shown("sucsesDailog"));
         Play.Run("wait 3.1");
         Assert.True(Play.Shown("sucsesDailog"));
+        Assert.Equal("win", PlayerPrefs.GetString("gameover"));
         Assert.Matches("^1[23] sec$", Play.Text("successTime"));
         Assert.Equal(600, PlayerPrefs.GetInt("totalEarning"));
         Assert.Equal(2, PlayerPrefs.GetInt("1UnlockedLevel"));
