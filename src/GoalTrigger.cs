@@ -8,19 +8,19 @@ public class GoalTrigger : MonoBehaviour
     public Transform stoneintruck;
     bool stop;
     bool playonce = true;
-    bool playonce1 = true;
+    bool freezeOnce = true;
     public Transform Stones;
     bool gameOver;
     bool freez;
     public GameObject parking;
     Collider temp;
     GameObject Player;
-    GameObject gol;
+    GameObject mapPointer;
     void Start()
     {
          
         Player = GameObject.FindGameObjectWithTag("truck1");
-        gol = GameObject.Find("MapPointerPlayer");
+        mapPointer = GameObject.Find("MapPointerPlayer");
     }
 
     void Update()
@@ -44,8 +44,8 @@ public class GoalTrigger : MonoBehaviour
         if(other.tag=="truck1")
         {
              print("enter");
-             // Entering again re-schedules both calls, but the playonce flags let each body run
-             // only once.
+             // Entering again re-schedules both calls, but the playonce and freezeOnce flags let
+             // each body run only once.
              Invoke("Anime",4f);
             // Fires at 2 s, before Anime at 4 s, so the truck is frozen and posed before the 5 s
             // release timer starts.
@@ -71,16 +71,16 @@ public class GoalTrigger : MonoBehaviour
 
     void FreezMov()
     {
-       if(playonce1==true)
+       if(freezeOnce==true)
         {
-            playonce1 = false;
+            freezeOnce = false;
           freez = true;
         // Local pose is relative to the truck's parent; these fixed values only fit that
         // hierarchy.
         Player.transform.localPosition = new Vector3(3.79f, -1.07f, 30.83f);
         Player.transform.localRotation=Quaternion.Euler(359.8295f, 357.263f, 0.4419103f);
         Stones.transform.gameObject.SetActive(true);
-       gol.gameObject.transform.GetChild(1).transform.gameObject.SetActive(true);
+       mapPointer.gameObject.transform.GetChild(1).transform.gameObject.SetActive(true);
       
         }
    
