@@ -27,9 +27,9 @@ public class UITriger : MonoBehaviour
 	[HideInInspector]
 	public bool flag;
 
-	private bool flag1 = true;
+	private bool gameOverOnce = true;
 
-	private bool arziflag = true;
+	private bool rewardOnce = true;
 
 	public Text gameovertime;
 	private Transform tempTransform;
@@ -59,7 +59,7 @@ public class UITriger : MonoBehaviour
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
         this.gameObject.AddComponent<AudioSource>();
-        aud = GetComponent<AudioSource>() as AudioSource;
+        aud = GetComponent<AudioSource>();
         strr = Resources.Load("str") as AudioClip;
         gw = Resources.Load("level complete sound") as AudioClip;
         cube = GameObject.Find("life");
@@ -77,10 +77,10 @@ public class UITriger : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
-        if (flag && flag1)
+        if (flag && gameOverOnce)
         {
             GameOver();
-			flag1 = false;
+			gameOverOnce = false;
         }
     }
 
@@ -109,8 +109,9 @@ public class UITriger : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs once per result because Update clears flag1. Reads the "gameover" key, which Start
-    /// resets to "Reset", so only a "lose" or "win" written after the level loads opens a dialog.
+    /// Runs once per result because Update clears gameOverOnce. Reads the "gameover" key, which
+    /// Start resets to "Reset", so only a "lose" or "win" written after the level loads opens a
+    /// dialog.
     /// </summary>
     public void GameOver()
     {
@@ -162,9 +163,9 @@ public class UITriger : MonoBehaviour
             int t = (int)Time.timeSinceLevelLoad;
             // Sets the time text and adds the 500 coin reward once per scene load, even if
             // GameOver runs again.
-            if (arziflag)
+            if (rewardOnce)
             {
-                arziflag = false;
+                rewardOnce = false;
                 sucsesDailog.GetChild(1).GetComponent<Text>().text = t.ToString() + " sec";
                 PlayerPrefs.SetInt("totalEarning", PlayerPrefs.GetInt("totalEarning") + 500);
             }
@@ -212,7 +213,7 @@ public class UITriger : MonoBehaviour
         sucsesDailog.gameObject.SetActive(false);
         loading.gameObject.SetActive(true);
       
-        StartCoroutine(waitt());
+        StartCoroutine(waitandrestart());
 
     }
     public void RestartFree()
@@ -291,7 +292,7 @@ public class UITriger : MonoBehaviour
         Application.LoadLevel("Main");
     }
 
-    IEnumerator waitt()
+    IEnumerator waitandrestart()
     {
         yield return new WaitForSeconds(2);
 
