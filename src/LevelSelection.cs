@@ -98,7 +98,7 @@ public class LevelSelection : MonoBehaviour
         if (Physics.Raycast(myRay, out hit))
         {
             if (Input.GetMouseButtonDown(0)) // Function executed when mouse button is down
-                buttonUpFunction(hit);
+                buttonDownFunction(hit);
             if (Input.GetMouseButtonUp(0))
                 buttonUpExtraFunction(hit);
 
@@ -134,10 +134,9 @@ public class LevelSelection : MonoBehaviour
         
     }
     /// <summary>
-    /// Despite the name, this runs on mouse-button down and handles level tiles, paging, the lock
-    /// dialog and navigation.
+    /// Runs on mouse-button down and handles level tiles, paging, the lock dialog and navigation.
     /// </summary>
-    void buttonUpFunction(RaycastHit mhit)
+    void buttonDownFunction(RaycastHit mhit)
     {
         for (int i = 0; i < Levels.Length; i++)
         {
