@@ -24,8 +24,8 @@ public class HealthPlayer : MonoBehaviour
     {
         cur_hhealth = cur_hhealth - healthDamaageReq;
         // Example: 100 max, 25 damage per hit gives scale 0.75, 0.5, 0.25, 0.
-        float ccalc_health = cur_hhealth / Max_health;
-        SeetHealthbar(ccalc_health);
+        float calc_health = cur_hhealth / Max_health;
+        SeetHealthbar(calc_health);
         // Once scale reaches zero SeetHealthbar stops updating it, so later hits keep restarting
         // wait.
         if(Healthbarr.transform.localScale.x==0 || Healthbarr.transform.localScale.x < 0)
@@ -33,11 +33,11 @@ public class HealthPlayer : MonoBehaviour
             StartCoroutine("wait");
         }
     }
-    public void SeetHealthbar(float myyHealth)
+    public void SeetHealthbar(float health)
     {
       if(Healthbarr.transform.localScale.x!=0)
         {
-            Healthbarr.transform.localScale = new Vector3(myyHealth, Healthbarr.transform.localScale.y, Healthbarr.transform.localScale.z);
+            Healthbarr.transform.localScale = new Vector3(health, Healthbarr.transform.localScale.y, Healthbarr.transform.localScale.z);
 
         }
         

@@ -27,7 +27,7 @@ public class ObjectCounterTruck : MonoBehaviour
     GameObject Health;
     float h;
     int LevelEarning;
-    Text LevelRarningText;
+    Text LevelEarningText;
     GameObject cashanim;
     public static GameObject currentCustomer = null;
     void Start()

@@ -19,9 +19,9 @@ public class Traffic : MonoBehaviour {
     void Update() {
       transform.Translate(Vector3.forward * Time.deltaTime * speed);
 		// Turns at most 2 radians per second toward the target.
-		float see_target = 2 * Time.deltaTime;
+		float max_turn = 2 * Time.deltaTime;
 		 Vector3 target_to_move = waypoints.GetChild (i).position - transform.position;
-		Vector3 newDirection = Vector3.RotateTowards (transform.forward, target_to_move, see_target, 100.0f);
+		Vector3 newDirection = Vector3.RotateTowards (transform.forward, target_to_move, max_turn, 100.0f);
 		transform.rotation = Quaternion.LookRotation (newDirection);
 
 		wheels [0].transform.Rotate ((speed * wheel_rotation_speed) * Time.deltaTime, 0, 0);
@@ -51,9 +51,9 @@ public class Traffic : MonoBehaviour {
     {
         // GetComponentInChildren returns the parent's own Transform, and iterating a Transform
         // yields its direct children.
-        foreach (Transform child1 in waypoints.GetComponentInChildren<Transform>())
+        foreach (Transform child in waypoints.GetComponentInChildren<Transform>())
         {
-            child1.gameObject.SetActive(true);
+            child.gameObject.SetActive(true);
         }
     }
   
